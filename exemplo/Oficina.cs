@@ -103,10 +103,13 @@ public static class Oficina
     public static string Estado()
     {
         DadosPlayer dados = GameObject.Find("Globais").GetComponent<DadosPlayer>();
-        Texture textura = GameObject.FindGameObjectWithTag("Skin").GetComponent<Renderer>().materials
-            .First(m => m.name == "Skin (Instance)").GetTexture("_MainTex");
+        Texture textura = TexturaDe("Skin (Instance)");
         return "Cash=" + dados.Cash + " SkinAtual=" + dados.SkinAtual
             + " Skins=" + (bool)GameObject.Find("Scroll View Skins") + " Rodas=" + (bool)GameObject.Find("Scroll View Rodas")
             + " Textura=" + textura?.name + " CashText=" + GameObject.Find("CashText").GetComponent<Text>().text;
     }
+
+    // A textura do material do ônibus com esse nome
+    public static Texture TexturaDe(string material) => GameObject.FindGameObjectWithTag("Skin").GetComponent<Renderer>()
+        .materials.First(m => m.name == material).GetTexture("_MainTex");
 }

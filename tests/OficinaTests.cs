@@ -15,9 +15,6 @@ public class OficinaTests
         return GameObject.Find("Globais").GetComponent<DadosPlayer>();
     }
 
-    static Texture TexturaDe(string material) => GameObject.FindGameObjectWithTag("Skin").GetComponent<Renderer>()
-        .materials.First(m => m.name == material).GetTexture("_MainTex");
-
     [Fact]
     public void ListaUmItemPorSkinComPaineisFechados()
     {
@@ -53,8 +50,8 @@ public class OficinaTests
         Oficina.Clica("comprar Vermelho");
         Assert.Equal(5, dados.Cash);
         Assert.Equal("Vermelho", dados.SkinAtual);
-        Assert.Equal("Vermelho", TexturaDe("Skin (Instance)").name);
-        Assert.Null(TexturaDe("Vidro (Instance)"));
+        Assert.Equal("Vermelho", Oficina.TexturaDe("Skin (Instance)").name);
+        Assert.Null(Oficina.TexturaDe("Vidro (Instance)"));
 
         // Too little Cash: nothing changes.
         Oficina.Clica("comprar Azul");
