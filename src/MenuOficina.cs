@@ -79,11 +79,13 @@ public class MenuOficina : MonoBehaviour
     {
         switch (result)
         {
-            // Credits go only to the Cash stored in PlayerPrefs. For example, 5 saved becomes 7
+            // Credits go to the player's Cash, which is saved to PlayerPrefs. For example, 5 becomes 7
             // with the default of 2.
             case ShowResult.Finished:
                 Debug.Log("Video concluido. Jogador Ganhou " + CreditosAganhar + " creditos.");
-                PlayerPrefs.SetFloat("Cash", PlayerPrefs.GetFloat("Cash") + CreditosAganhar);
+                Globais = GameObject.Find("Globais");
+                Globais.GetComponent<DadosPlayer>().Cash += CreditosAganhar;
+                PlayerPrefs.SetFloat("Cash", Globais.GetComponent<DadosPlayer>().Cash);
                 PlayerPrefs.Save();
                 // The label is optional and is refreshed only when assigned.
                 if (CashText)

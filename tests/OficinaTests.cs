@@ -62,15 +62,15 @@ public class OficinaTests
     [Fact]
     public void AnuncioSoDaCreditosQuandoConcluido()
     {
-        MontaCena();
-        float antes = PlayerPrefs.GetFloat("Cash");
+        DadosPlayer dados = MontaCena();
         Oficina.Clica("GanharCash Skipped");
         Oficina.Clica("GanharCash Failed");
-        Assert.Equal(antes, PlayerPrefs.GetFloat("Cash"));
+        Assert.Equal(30, dados.Cash);
 
         Oficina.Clica("GanharCash");
-        Assert.Equal(antes + 2, PlayerPrefs.GetFloat("Cash"));
-        Assert.Equal((antes + 2).ToString(), GameObject.Find("CashText").GetComponent<Text>().text);
+        Assert.Equal(32, dados.Cash);
+        Assert.Equal(32, PlayerPrefs.GetFloat("Cash"));
+        Assert.Equal("32", GameObject.Find("CashText").GetComponent<Text>().text);
     }
 
     [Fact]
@@ -79,10 +79,11 @@ public class OficinaTests
         DadosPlayer dados = MontaCena();
         Oficina.Clica("Skins");
         Oficina.Clica("comprar Azul");
+        Oficina.Clica("GanharCash");
         Oficina.Clica("Jogar");
         Assert.True(dados.ModoJogavel);
         Assert.Equal("Azul", PlayerPrefs.GetString("SkinAtual"));
-        Assert.Equal(20, PlayerPrefs.GetFloat("Cash"));
+        Assert.Equal(22, PlayerPrefs.GetFloat("Cash"));
         Assert.Equal(0, PlayerPrefs.GetInt("CarroAtual"));
         Assert.Equal(1, PlayerPrefs.GetInt("ModoJogavel"));
         Assert.Equal("SaindoOficina", PlayerPrefs.GetString("Modo"));
