@@ -83,9 +83,9 @@ public class MenuOficina : MonoBehaviour
             // with the default of 2.
             case ShowResult.Finished:
                 Debug.Log("Video concluido. Jogador Ganhou " + CreditosAganhar + " creditos.");
-                Globais = GameObject.Find("Globais");
-                Globais.GetComponent<DadosPlayer>().Cash += CreditosAganhar;
-                PlayerPrefs.SetFloat("Cash", Globais.GetComponent<DadosPlayer>().Cash);
+                DadosPlayer _pref = GameObject.Find("Globais").GetComponent<DadosPlayer>();
+                _pref.Cash += CreditosAganhar;
+                PlayerPrefs.SetFloat("Cash", _pref.Cash);
                 PlayerPrefs.Save();
                 // The label is optional and is refreshed only when assigned.
                 if (CashText)
